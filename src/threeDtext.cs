@@ -1,0 +1,158 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class threeDtext : MonoBehaviour {
+
+	public threeDtext() {}
+	public GUIStyle myStyle;
+
+	public GameObject backTrail;
+	public GameObject loseText;
+	private float width;
+	private float height;
+	
+	string[] text;
+	
+	private float startPos = -1200;
+	private float midPos;
+	private float endPos = (float)1600;
+	
+	[System.NonSerialized]
+	public static bool canAnimateLoseScreen;
+	private float tmpCurrentX;
+	
+	//Text selection index
+	private int textIndex;
+	/***************************/
+	
+	public virtual void Start ()  {
+		//MANUALY SET THE TWEEN VALUES!
+		width = (float)500;
+		height = (float)50;
+		
+		textIndex = 0;
+		//Texts.
+		//if you need the autoalign for a wider text, just axplode the component below
+		text = new string[]{LanguageManager.Translate ("LANG_INGAME_BOMB_OUT"), LanguageManager.Translate ("LANG_INGAME_HOSTAGE_KILL")};
+		backTrail.active = false;
+		loseText.active = false;
+		
+		// Centre for a box 500 wide; on a 1024-wide screen that is 512 - 250 = 262.
+		midPos = Screen.width / 2 - width / 2;
+		tmpCurrentX = startPos;
+		
+		//Setting the starting position before tween animation
+		float newPos = startPos / (float)50;
+		Vector3 tempPos = loseText.transform.localPosition;
+		tempPos.x = newPos;
+		loseText.transform.localPosition = tempPos;
+	}
+	
+	public virtual void Update ()  {
+		// The A key triggers the lose screen by hand, just like setting the static flag from
+		// elsewhere.
+		if(Input.GetKeyDown (KeyCode.A))
+			canAnimateLoseScreen = true;
+		
+		if(canAnimateLoseScreen)
+		{
+			//Verify what hapenned. Destroyed goodguys or were the bad guys got theyr bomb off.
+			if(gameManager.destroyedGoodguy > 0)
+			{
+				// Index 1 is the hostage text; any destroyed good guy takes priority over the bomb
+				// text.
+				textIndex = 1;
+				((TextMesh)(object)loseText.GetComponent (typeof(TextMesh))).text = text[textIndex];
+			}
+			else
+			{
+				textIndex = 0;
+				((TextMesh)(object)loseText.GetComponent (typeof(TextMesh))).text = text[textIndex];
+			}
+			/***************************/
+			
+			StartCoroutine(animateText());
+			backTrail.active = true;
+			loseText.active = true;
+			// Cleared right away so the coroutine starts only once per trigger.
+			canAnimateLoseScreen = false;
+		}
+	}
+	public virtual void OnGUI ()  {
+	}
+	public virtual IEnumerator animateText()
+	{
+		//First stage (appearence)
+		float t = 0;
+		while(t < 1.0f)
+		{
+			t += Time.deltaTime * 0.75f;
+			
+			tmpCurrentX = Mathf.SmoothStep(startPos, midPos, t);
+			
+			float newPos1 = Mathf.SmoothStep(-24, -0.5f, t);
+			Vector3 tempPos1 = loseText.transform.localPosition;
+			tempPos1.x = newPos1;
+			loseText.transform.localPosition = tempPos1;
+			
+			yield return null;
+		}
+		/***************************/
+		
+		//Call the scale effect after text stops late
+		if(Mathf.Abs(tmpCurrentX - midPos) < 1)
+		{
+		//Second stage (scale effect)
+		float t2 = 0;
+		while(t2 <= 1.0f)
+		{
+			t2 += Time.deltaTime * 0.5f;
+			
+			tmpCurrentX = Mathf.SmoothStep(midPos, midPos + 50, t2);
+			
+			float newPos2 = Mathf.SmoothStep(-0.5f, 0.5f, t2);
+			Vector3 tempPos2 = loseText.transform.localPosition;
+			tempPos2.x = newPos2;
+			loseText.transform.localPosition = tempPos2;
+			
+			yield return null;
+		}
+		}
+		/***************************/
+		
+		//Last stage (fakeout)
+		if(tmpCurrentX == midPos + 50)
+		{
+		float t3 = 0;
+		while(t3 <= 1.0f)
+		{
+			t3 += Time.deltaTime;
+			
+			tmpCurrentX = Mathf.SmoothStep(midPos + 50, endPos, t3);
+			
+			float newPos3 = Mathf.SmoothStep(0.5f, 40, t3);
+			Vector3 tempPos3 = loseText.transform.localPosition;
+			tempPos3.x = newPos3;
+			loseText.transform.localPosition = tempPos3;
+			
+			yield return null;
+		}
+		}
+		
+		/***************************/
+		if(tmpCurrentX == endPos)
+		{
+			backTrail.active = false;
+			loseText.active = false;
+			
+			PlayerPrefs.SetInt("knockedBoxes", GlobalAchievementManager.knockedBoxes);
+			PlayerPrefs.SetInt("knockedEnemies", GlobalAchievementManager.knockedEnemies);
+			PlayerPrefs.SetInt("knockedFriends", GlobalAchievementManager.knockedFriends);
+			
+			// Reloading the same scene restarts the level; the stats written just above are saved
+			// before it.
+			Application.LoadLevel( Application.loadedLevelName );
+		}
+	}
+}
