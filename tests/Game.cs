@@ -1,0 +1,29 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>A fresh start of the game for each test: no objects, no saved progress, clocks at zero.</summary>
+public abstract class Game
+{
+	protected Game ()
+	{
+		Engine.Reset ();
+		Engine.buildScene = null;
+		PlayerPrefs.path = Path.GetTempFileName ();
+		File.Delete (PlayerPrefs.path);
+		gameManager.destroyedEnemy = gameManager.destroyedGoodguy = gameManager.bombInSceneCount = 0;
+		GlobalAchievementManager.knockedEnemies = GlobalAchievementManager.knockedBoxes = GlobalAchievementManager.knockedFriends = 0;
+	}
+
+	protected static GameObject Find (string name) { return Engine.sceneObjects.First (g => g.name == name); }
+
+	/// <summary>Starts the world map as the example does.</summary>
+	protected static void StartWorldMap ()
+	{
+		Engine.buildScene = scene => { if (scene == WorldMap.Scene) WorldMap.Build (); };
+		Engine.Load (WorldMap.Scene);
+	}
+}
