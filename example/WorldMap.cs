@@ -30,7 +30,7 @@ public static class WorldMap
 		buttons.AddComponent<worldSelectionButtons> ().clickOpen = new AudioClip ("click", 0.3f);
 	}
 
-	static GameObject Button (string name, Vector3 position, float size)
+	public static GameObject Button (string name, Vector3 position, float size)
 	{
 		GameObject button = new GameObject (name);
 		button.AddComponent<Collider> ();

@@ -61,6 +61,7 @@ public class lvl_buttonManager : MonoBehaviour {
         tmpDisableTap = false;
     }
     public virtual void  Update (){
+        slideManager();
         // A new touchManager coroutine is started on every frame where these conditions hold. Each
         // one only acts if that frame is a mouse-button release, so frames without a release
         // finish at once. touchDeltaPosition below deltaX (1.75) means the finger is not currently

@@ -20,6 +20,19 @@ public abstract class Game
 
 	protected static GameObject Find (string name) { return Engine.sceneObjects.First (g => g.name == name); }
 
+	/// <summary>A mouse drag: pressed at from, moved by step each frame for the given frames, then let go.</summary>
+	protected static void Drag (Vector3 from, Vector3 step, int frames)
+	{
+		Input.mousePosition = from;
+		Input.SetMouseButton (0, true);
+		for (int i = 0; i <= frames; i++) {
+			Engine.Frame (0.02f);
+			Input.mousePosition = Input.mousePosition + step;
+		}
+		Input.SetMouseButton (0, false);
+		Engine.Frame (0.02f);
+	}
+
 	/// <summary>Starts the world map as the example does.</summary>
 	protected static void StartWorldMap ()
 	{
