@@ -21,6 +21,7 @@ public class bombScript : MonoBehaviour {
 		canExploade=false;
 		canBombMove=true;
 		_radius=3;
+		_power=10;
 		drawLineInterval=2;			
 		noHitCounter=0;
 		finalPlacement=false;

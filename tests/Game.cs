@@ -20,6 +20,35 @@ public abstract class Game
 
 	protected static GameObject Find (string name) { return Engine.sceneObjects.First (g => g.name == name); }
 
+	/// <summary>Loads a level scene that the given code builds.</summary>
+	protected static void Level (System.Action build)
+	{
+		Engine.buildScene = scene => {
+			new GameObject ("Main Camera").AddComponent<Camera> ().transform.position = new Vector3 (0, 10, 0);
+			build ();
+		};
+		Engine.Load ("level_01");
+	}
+
+	/// <summary>An object with a renderer, a box collider and a body.</summary>
+	protected static GameObject Box (string name, Vector3 position)
+	{
+		GameObject box = new GameObject (name);
+		box.transform.position = position;
+		box.AddComponent<Renderer> ();
+		box.AddComponent<Collider> ();
+		box.AddComponent<Rigidbody> ();
+		return box;
+	}
+
+	/// <summary>Where the point of the board at x, z is on the screen.</summary>
+	protected static Vector3 Pointer (float x, float z) { return Camera.main.WorldToScreenPoint (new Vector3 (x, 0, z)); }
+
+	protected static void AssertAt (Vector3 expected, Vector3 actual)
+	{
+		Assert.True (Vector3.Distance (expected, actual) < 1e-3f, "expected " + expected + ", was " + actual);
+	}
+
 	/// <summary>A mouse drag: pressed at from, moved by step each frame for the given frames, then let go.</summary>
 	protected static void Drag (Vector3 from, Vector3 step, int frames)
 	{
