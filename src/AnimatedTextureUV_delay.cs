@@ -16,6 +16,7 @@ public class AnimatedTextureUV_delay : MonoBehaviour {
 	private float uIndex;
 	private float vIndex;
 	private Vector2 offset;
+	private float cycleStartTime;
 	
 	/// <summary>
 	/// Integer Range excludes the upper bound, so the pause is a whole 2 to 5 seconds.
@@ -36,13 +37,13 @@ public class AnimatedTextureUV_delay : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The index comes from Time.time, so after a pause the cycle resumes at whatever frame the
-	/// clock points to rather than at frame 0.
+	/// The index counts from the start of the cycle, so after a pause each pass begins again at
+	/// frame 0.
 	/// </summary>
 	public virtual void animate () {
 		
 		//Calculate index  
-		 index = (int)(Time.time * framesPerSecond);  
+		 index = (int)((Time.time - cycleStartTime) * framesPerSecond);  
 		 //Repeat when exhausting all frames  
 		 index = index % (uvAnimationTileX * uvAnimationTileY);
 		 
@@ -75,6 +76,7 @@ public class AnimatedTextureUV_delay : MonoBehaviour {
 	public virtual IEnumerator reactiveAnim () {
 		
 		yield return new WaitForSeconds ( animationCycleDelay );
+		cycleStartTime = Time.time;
 		doAnimCycle = true;
 		
 	}

@@ -12,6 +12,8 @@ public abstract class Game
 	{
 		Engine.Reset ();
 		Engine.buildScene = null;
+		Screen.width = 1024;
+		Screen.height = 640;
 		PlayerPrefs.path = Path.GetTempFileName ();
 		File.Delete (PlayerPrefs.path);
 		gameManager.destroyedEnemy = gameManager.destroyedGoodguy = gameManager.bombInSceneCount = 0;
