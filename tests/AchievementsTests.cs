@@ -12,8 +12,7 @@ public class AchievementsTests : Game
 			screen = new GameObject ("achievements").AddComponent<achievementManager> ();
 			screen.achievementObjects = new GameObject[11];
 			for (int i = 0; i < 11; i++) {
-				screen.achievementObjects[i] = new GameObject ("achievement " + i);
-				screen.achievementObjects[i].AddComponent<Renderer> ();
+				screen.achievementObjects[i] = Shown ("achievement " + i);
 				normal[i] = new Material ();
 				locked[i] = new Material ();
 			}

@@ -10,9 +10,7 @@ public class BombTests : Game
 		Input.mousePosition = Pointer (x, z);
 		Input.SetMouseButton (0, true);
 		Engine.Frame (0.02f);
-		GameObject bomb = new GameObject ("bomb");
-		bomb.AddComponent<Renderer> ();
-		bombScript script = bomb.AddComponent<bombScript> ();
+		bombScript script = Shown ("bomb").AddComponent<bombScript> ();
 		script.explosionFX = explosion;
 		Engine.Run (0.1f);
 		return script;

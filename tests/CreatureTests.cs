@@ -36,8 +36,7 @@ public class CreatureTests : Game
 		Level (() => {
 			runner = Box ("runner", Vector3.zero);
 			runner.transform.localScale = new Vector3 (-1, 1, 1);
-			face = new GameObject ("face");
-			face.AddComponent<Renderer> ();
+			face = Shown ("face");
 			runner.AddComponent<scareManager> ().childTexture = face;
 		});
 		runner.rigidbody.velocity = new Vector3 (0, 0, 0.15f);
@@ -58,8 +57,7 @@ public class CreatureTests : Game
 		Level (() => {
 			body = Box ("body", Vector3.zero);
 			body.AddComponent<scareTextureManager> ().attitudeTextures = new Texture2D[] { idle, moving };
-			breath = new GameObject ("breath");
-			breath.AddComponent<Renderer> ();
+			breath = Shown ("breath");
 			breath.transform.parent = body.transform;
 			breath.AddComponent<breathAnimation> ().attitudeTextures = new Texture2D[] { idle, moving };
 		});
@@ -112,7 +110,7 @@ public class CreatureTests : Game
 	{
 		GameObject target = null, spinner = null;
 		Level (() => {
-			new GameObject ("bomb").AddComponent<Renderer> ().gameObject.AddComponent<bombScript> ();
+			Shown ("bomb").AddComponent<bombScript> ();
 			target = new GameObject ("target");
 			target.transform.position = new Vector3 (0, 1.2f, 0);
 			spinner = new GameObject ("spinner");

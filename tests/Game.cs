@@ -32,12 +32,19 @@ public abstract class Game
 		Engine.Load ("level_01");
 	}
 
+	/// <summary>An object with a renderer.</summary>
+	protected static GameObject Shown (string name)
+	{
+		GameObject shown = new GameObject (name);
+		shown.AddComponent<Renderer> ();
+		return shown;
+	}
+
 	/// <summary>An object with a renderer, a box collider and a body.</summary>
 	protected static GameObject Box (string name, Vector3 position)
 	{
-		GameObject box = new GameObject (name);
+		GameObject box = Shown (name);
 		box.transform.position = position;
-		box.AddComponent<Renderer> ();
 		box.AddComponent<Collider> ();
 		box.AddComponent<Rigidbody> ();
 		return box;

@@ -4,13 +4,6 @@ using Xunit;
 
 public class IntroTests : Game
 {
-	static GameObject Shown (string name)
-	{
-		GameObject shown = new GameObject (name);
-		shown.AddComponent<Renderer> ();
-		return shown;
-	}
-
 	static float Alpha (GameObject shown) { return shown.renderer.material.color.a; }
 
 	[Fact]

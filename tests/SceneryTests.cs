@@ -10,8 +10,7 @@ public class SceneryTests : Game
 	{
 		GameObject sprite = null;
 		Level (() => {
-			sprite = new GameObject ("sprite");
-			sprite.AddComponent<Renderer> ();
+			sprite = Shown ("sprite");
 			AnimatedTextureUV animation = sprite.AddComponent<AnimatedTextureUV> ();
 			animation.uvAnimationTileX = 4;
 			animation.uvAnimationTileY = 2;
@@ -30,8 +29,7 @@ public class SceneryTests : Game
 	{
 		GameObject sprite = null;
 		Level (() => {
-			sprite = new GameObject ("sprite");
-			sprite.AddComponent<Renderer> ();
+			sprite = Shown ("sprite");
 			AnimatedTextureUV_delay animation = sprite.AddComponent<AnimatedTextureUV_delay> ();
 			animation.uvAnimationTileX = animation.uvAnimationTileY = 2;
 		});

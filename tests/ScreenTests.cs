@@ -4,13 +4,6 @@ using Xunit;
 
 public class ScreenTests : Game
 {
-	static GameObject Shown (string name)
-	{
-		GameObject shown = new GameObject (name);
-		shown.AddComponent<Renderer> ();
-		return shown;
-	}
-
 	ArrowManager Hint ()
 	{
 		ArrowManager hint = null;

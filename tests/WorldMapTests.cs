@@ -35,6 +35,11 @@ public class WorldMapTests : Game
 		Assert.Equal (-2, WorldMap.bulb.transform.position.x);
 		Assert.Equal ("- 2 -", WorldMap.title.text);
 		Assert.False (motherMover.sliding);
+
+		Drag (new Vector3 (300, 300, 0), new Vector3 (30, 0, 0), 5);
+		Engine.Run (1);
+		Assert.Equal (0, WorldMap.strip.transform.position.x);
+		Assert.Equal ("- 1 -", WorldMap.title.text);
 	}
 
 	[Fact]
