@@ -115,10 +115,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Runs frames of the given length until the given seconds have passed.</summary>
-		public static void Run (float seconds, float frameSeconds = 0.02f)
+		/// <summary>Runs frames of 0.02 s until the given seconds have passed.</summary>
+		public static void Run (float seconds)
 		{
-			for (int i = (int)Math.Round (seconds / frameSeconds); i > 0; i--) Frame (frameSeconds);
+			for (int i = (int)Math.Round (seconds / 0.02f); i > 0; i--) Frame (0.02f);
 		}
 
 		internal static void LoadLevel (string name) { pendingLevel = name; }

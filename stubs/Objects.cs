@@ -98,14 +98,10 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
-		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
 	}
 
 	public class Behaviour : Component

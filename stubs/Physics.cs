@@ -51,7 +51,6 @@ namespace UnityEngine
 	{
 		Vector3 currentVelocity;
 		public Vector3 angularVelocity;
-		public float mass = 1;
 		public bool isKinematic;
 		public float sleepVelocity, sleepAngularVelocity;
 		bool sleeping;
@@ -68,14 +67,14 @@ namespace UnityEngine
 
 		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
 		{
-			velocity = velocity + force / mass * (mode == ForceMode.Impulse ? 1 : Time.fixedDeltaTime);
+			velocity = velocity + force * (mode == ForceMode.Impulse ? 1 : Time.fixedDeltaTime);
 		}
 
 		public void AddForce (float x, float y, float z, ForceMode mode) { AddForce (new Vector3 (x, y, z), mode); }
 
 		public void AddTorque (Vector3 torque)
 		{
-			angularVelocity = angularVelocity + torque / mass * Time.fixedDeltaTime;
+			angularVelocity = angularVelocity + torque * Time.fixedDeltaTime;
 			sleeping = false;
 		}
 

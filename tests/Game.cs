@@ -14,7 +14,7 @@ public abstract class Game
 		Engine.buildScene = null;
 		Screen.width = 1024;
 		Screen.height = 640;
-		PlayerPrefs.path = Path.GetTempFileName ();
+		PlayerPrefs.path = Path.Combine (Path.GetTempPath (), "game-tests-PlayerPrefs.json");
 		File.Delete (PlayerPrefs.path);
 		gameManager.destroyedEnemy = gameManager.destroyedGoodguy = gameManager.bombInSceneCount = 0;
 		GlobalAchievementManager.knockedEnemies = GlobalAchievementManager.knockedBoxes = GlobalAchievementManager.knockedFriends = 0;
