@@ -94,8 +94,8 @@ public class AchievementHolderMover : MonoBehaviour
 	public virtual void calculateMouseDelta ()
 	{
 		
-		// On the press frame only the anchor is reset, so a stale delta from the last drag is not
-		// applied as a jump.
+		// On the press frame only the anchor is reset; the delta is cleared while the button is up,
+		// so a stale delta from the last drag is not applied as a jump.
 		if (Input.GetMouseButtonDown (0))
 			mouseLastPos = Input.mousePosition;
 		else if (Input.GetMouseButton (0)) {
@@ -107,6 +107,8 @@ public class AchievementHolderMover : MonoBehaviour
 			
 			
 		}
+		else
+			mouseDelta = Vector3.zero;
 	
 	}
 	

@@ -63,6 +63,9 @@ public class AchievementsTests : Game
 		Drag (new Vector3 (500, 100, 0), new Vector3 (0, 30, 0), 5);
 		Engine.Run (0.5f);
 		Assert.Equal (2, list.position.z);
+		Drag (new Vector3 (500, 100, 0), Vector3.zero, 3);
+		Engine.Run (0.5f);
+		Assert.Equal (2, list.position.z);
 
 		Input.SetAxis ("Mouse ScrollWheel", 0.1f);
 		Engine.Frame (0.02f);
