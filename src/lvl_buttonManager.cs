@@ -64,9 +64,9 @@ public class lvl_buttonManager : MonoBehaviour {
         slideManager();
         // A new touchManager coroutine is started on every frame where these conditions hold. Each
         // one only acts if that frame is a mouse-button release, so frames without a release
-        // finish at once. touchDeltaPosition below deltaX (1.75) means the finger is not currently
-        // dragging hard. slideTo resets it to 0 after a snap, which lets taps through again.
-        if(touchDeltaPosition < deltaX && canSlide && canTapButtons && !tmpDisableTap)
+        // finish at once. touchDeltaPosition within deltaX (1.75) either way means the finger is not
+        // currently dragging hard. slideTo resets it to 0 after a snap, which lets taps through again.
+        if(Mathf.Abs(touchDeltaPosition) < deltaX && canSlide && canTapButtons && !tmpDisableTap)
             StartCoroutine_Auto(touchManager());
         // Taps are allowed only when the page holder sits near a page stop. Stops are multiples of
         // 20 (page 1 at 0, page 2 at -20), and those are also multiples of 2, so x % 2 is near

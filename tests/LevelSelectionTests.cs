@@ -26,10 +26,14 @@ public class LevelSelectionTests : Game
 
 	AudioSource sound { get { return Find ("lvl_buttonManager").audio; } }
 
-	void Swipe (float perFrame)
+	/// <summary>A finger pressed, moved by perFrame each frame, then lifted: on that frame its touch still reports the last move.</summary>
+	void Swipe (float perFrame, float seconds = 0.1f)
 	{
+		Input.SetMouseButton (0, true);
 		Input.touches = new[] { new Touch { deltaPosition = new Vector2 (perFrame, 0) } };
-		Engine.Run (0.1f);
+		Engine.Run (seconds);
+		Input.SetMouseButton (0, false);
+		Engine.Frame (0.02f);
 		Input.touches = new Touch[0];
 		Engine.Frame (0.02f);
 	}
@@ -67,7 +71,8 @@ public class LevelSelectionTests : Game
 	{
 		Start ();
 		Engine.Run (1);
-		Swipe (-20);
+		Input.mousePosition = Pointer (-3, 0);
+		Swipe (-5, 0.02f);
 		Assert.Same (slide, sound.clip);
 		Engine.Run (0.2f);
 		WorldMap.Tap (Find ("__button_31"));
