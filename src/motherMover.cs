@@ -160,7 +160,7 @@ public class motherMover : MonoBehaviour
         canSlide = false;
         sliding = true;
         float distance = Mathf.Abs(transform.position.x - previousX);
-        for (int step = 0; step < 18; step++)
+        for (int step = 0; step < 45; step++)
         {
           if (distance > step && distance <= step + 1)
           {
@@ -170,8 +170,8 @@ public class motherMover : MonoBehaviour
             break;
           }
         }
-        // A drag left of previousX glides toward larger x, and any other drag glides toward
-        // smaller x.
+        // A drag left of previousX glides on toward smaller x, and any other drag glides toward
+        // larger x.
         if (!((transform.position.x >= previousX)))
           StartCoroutine_Auto(slideToSafePos(transform.position.x, 1, jumpOffset));
         else
@@ -227,8 +227,8 @@ public class motherMover : MonoBehaviour
 
   public virtual void checkPlacement(float _pos)
   {
-    // Positions that are multiples of nine count as slot positions; other values are nudged one
-    // unit toward a slot, and any other offset stays where it is, with wordXPos left at 0.
+    // Positions that are multiples of nine count as slot positions; values one unit off a slot are
+    // nudged onto it, and any other offset goes to 0, the value wordXPos starts at.
     if (((transform.position.x - 9) % 9 == 0))
     {
       canSlide = true;
@@ -238,9 +238,9 @@ public class motherMover : MonoBehaviour
     {
       int wordXPos = 0;
       if (((transform.position.x + 1) % 9 == 0))
-        wordXPos = ((int)((transform.position.x - 1)));
-      else if (((transform.position.x % 9) == 0))
         wordXPos = ((int)((transform.position.x + 1)));
+      else if (((transform.position.x - 1) % 9 == 0))
+        wordXPos = ((int)((transform.position.x - 1)));
       Vector3 position = transform.position;
       position.x = wordXPos;
       transform.position = position;

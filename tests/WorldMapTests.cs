@@ -69,6 +69,18 @@ public class WorldMapTests : Game
 		Engine.Run (1);
 		Assert.Equal (-45, WorldMap.strip.transform.position.x);
 		Assert.Equal ("- 6 -", WorldMap.title.text);
+
+		Engine.Reset ();
+		StartWorldMap ();
+		WorldMap.strip.transform.position = new Vector3 (-18, 0, 0);
+		Engine.Run (1);
+		Drag (new Vector3 (1000, 300, 0), new Vector3 (-30, 0, 0), 29);
+		Engine.Run (1);
+		Assert.Equal (-45, WorldMap.strip.transform.position.x);
+		Drag (new Vector3 (300, 300, 0), new Vector3 (30, 0, 0), 5);
+		Engine.Run (1);
+		Assert.Equal (-36, WorldMap.strip.transform.position.x);
+		Assert.Equal ("- 5 -", WorldMap.title.text);
 	}
 
 	[Theory]
