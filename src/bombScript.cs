@@ -45,7 +45,10 @@ public class bombScript : MonoBehaviour {
 				finalPlacement=true;
 
 			}
-			else placeFree();
+			else{
+				placeFree();
+				finalPlacement=true;
+			}
 
 		}
 
