@@ -20,7 +20,7 @@ public class GlobalGameStateManager : MonoBehaviour {
 
 		// Keeps the screen awake and resets time scale, physics step and gravity along -z on every
 		// load.
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		Time.timeScale=1f;
 		Time.fixedDeltaTime=0.02f;
 		Physics.gravity=new Vector3(0,0,-9.81f);

@@ -13,7 +13,7 @@ public class introFadeAnimation : MonoBehaviour {
 		// imposto il timescale sul normale
 		Time.timeScale = 1;
 		// do' disabilita lo screen off
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		
 		float tmpAlpha = 0;

@@ -38,7 +38,7 @@ public class motherMover : MonoBehaviour
 
   public virtual void Start()
   {
-    UnityEngine.Screen.sleepTimeout = -1;
+    Screen.sleepTimeout = SleepTimeout.NeverSleep;
     previousX = transform.position.x;
     jumpOffset = 2;
   }

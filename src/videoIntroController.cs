@@ -23,7 +23,7 @@ public class videoIntroController : MonoBehaviour {
 	}
 	public virtual IEnumerator Start ()  {
 		//Prevent Device Sleep.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The first set is shot out after 9.5 seconds, which must outlast the fade-in wave.
 		yield return new WaitForSeconds((float)9.5f);
 		StartCoroutine(shootFirstSetOut());
