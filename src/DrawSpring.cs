@@ -19,7 +19,7 @@ public class DrawSpring : MonoBehaviour {
 	public virtual void Start () {
 		
 		// aggiungi la LineRenderer al GameObject
-		line = (LineRenderer)gameObject.AddComponent (typeof (LineRenderer));
+		line = gameObject.AddComponent<LineRenderer> ();
 		
 		// entrambi i vertici della linea possono spessori diversi
 		line.SetWidth (startWidth, endWidth);

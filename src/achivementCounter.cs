@@ -45,7 +45,7 @@ public class achivementCounter : MonoBehaviour {
 	/// </summary>
 	public virtual void Start () {
 		
-		( gameObject.GetComponent( typeof(TextMesh ) ) as TextMesh ).text = achievements.ToString();
+		gameObject.GetComponent<TextMesh>().text = achievements.ToString();
 		
 	}
 }

@@ -6,7 +6,7 @@ public class badGuy_Gas : MonoBehaviour {
 	public float gasPower;
 	
 	public badGuy_Gas() {
-		gasPower = (float)5;
+		gasPower = 5;
 	}
 	
 	public virtual void Awake ()  {

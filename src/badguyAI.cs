@@ -23,8 +23,8 @@ public class badguyAI : MonoBehaviour {
 	//after awake but before update() events
 	public virtual void Start ()  {
 		//Making sleep velocity/AngularVelocity the same
-		rigidbody.sleepVelocity = (float)0.14;
-		rigidbody.sleepAngularVelocity = (float)0.14;
+		rigidbody.sleepVelocity = 0.14f;
+		rigidbody.sleepAngularVelocity = 0.14f;
 		/***************************/
 	}
 	public virtual void Update ()  {

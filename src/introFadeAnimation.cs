@@ -53,7 +53,7 @@ public class introFadeAnimation : MonoBehaviour {
 		
 		if ( t >= 1.0f ) {
 		
-			(artistObject.GetComponent( typeof(AnimatedTextureUV) ) as AnimatedTextureUV).enabled = false;
+			artistObject.GetComponent<AnimatedTextureUV>().enabled = false;
 			
 			StartCoroutine ( moveArtistOut() );
 		

@@ -94,49 +94,49 @@ public class motherMover : MonoBehaviour
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[0];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_01");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_01");
     }
     else if (xPos == -9)
     {
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[1];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_02");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_02");
     }
     else if (xPos == -18)
     {
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[2];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_03");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_03");
     }
     else if (xPos == -27)
     {
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[3];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_04");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_04");
     }
     else if (xPos == -36)
     {
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[4];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_05");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_05");
     }
     else if (xPos == -45)
     {
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[5];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_06");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_06");
     }
     else if (xPos == -54)
     {
       bulbPos = bulb.transform.position;
       bulbPos.x = bulbPositions[6];
       bulb.transform.position = bulbPos;
-      ((TextMesh)levelTitle.GetComponent(typeof(TextMesh))).text = LanguageManager.Translate("LANG_WORLD_LEVNAME_07");
+      levelTitle.GetComponent<TextMesh>().text = LanguageManager.Translate("LANG_WORLD_LEVNAME_07");
     }
   }
 
@@ -238,9 +238,9 @@ public class motherMover : MonoBehaviour
     {
       int wordXPos = 0;
       if (((transform.position.x + 1) % 9 == 0))
-        wordXPos = ((int)((transform.position.x + 1)));
+        wordXPos = (int)(transform.position.x + 1);
       else if (((transform.position.x - 1) % 9 == 0))
-        wordXPos = ((int)((transform.position.x - 1)));
+        wordXPos = (int)(transform.position.x - 1);
       Vector3 position = transform.position;
       position.x = wordXPos;
       transform.position = position;

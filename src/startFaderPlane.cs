@@ -7,12 +7,12 @@ public class startFaderPlane : MonoBehaviour {
 	public virtual void Awake ()  {
 		// Starts fully opaque so the scene is hidden on the first frame, before Update begins
 		// fading.
-		float alpha = (float)1;
+		float alpha = 1;
 		Color tempColor = renderer.material.color;
 		tempColor.a = alpha;
 		renderer.material.color = tempColor;
 		//Prepare new space potition. Needed for paralax effect:
-		float newSpacePosition = (float)20;
+		float newSpacePosition = 20;
 		Vector3 tempSpacePosition = transform.position;
 		tempSpacePosition.y = newSpacePosition;
 		transform.position = tempSpacePosition;

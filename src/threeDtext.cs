@@ -16,7 +16,7 @@ public class threeDtext : MonoBehaviour {
 	
 	private float startPos = -1200;
 	private float midPos;
-	private float endPos = (float)1600;
+	private float endPos = 1600;
 	
 	[System.NonSerialized]
 	public static bool canAnimateLoseScreen;
@@ -28,8 +28,8 @@ public class threeDtext : MonoBehaviour {
 	
 	public virtual void Start ()  {
 		//MANUALY SET THE TWEEN VALUES!
-		width = (float)500;
-		height = (float)50;
+		width = 500;
+		height = 50;
 		
 		textIndex = 0;
 		//Texts.
@@ -43,7 +43,7 @@ public class threeDtext : MonoBehaviour {
 		tmpCurrentX = startPos;
 		
 		//Setting the starting position before tween animation
-		float newPos = startPos / (float)50;
+		float newPos = startPos / 50;
 		Vector3 tempPos = loseText.transform.localPosition;
 		tempPos.x = newPos;
 		loseText.transform.localPosition = tempPos;
@@ -63,12 +63,12 @@ public class threeDtext : MonoBehaviour {
 				// Index 1 is the hostage text; any destroyed good guy takes priority over the bomb
 				// text.
 				textIndex = 1;
-				((TextMesh)(object)loseText.GetComponent (typeof(TextMesh))).text = text[textIndex];
+				loseText.GetComponent<TextMesh>().text = text[textIndex];
 			}
 			else
 			{
 				textIndex = 0;
-				((TextMesh)(object)loseText.GetComponent (typeof(TextMesh))).text = text[textIndex];
+				loseText.GetComponent<TextMesh>().text = text[textIndex];
 			}
 			/***************************/
 			

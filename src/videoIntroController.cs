@@ -10,11 +10,11 @@ public class videoIntroController : MonoBehaviour {
 	public virtual void Awake ()  {
 		// Resets time scale in case an earlier scene paused the game, since every tween here
 		// scales by deltaTime.
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		//fade Objects
 		foreach (GameObject thisBrush  in  fadeObjectsArray) {
 			//Initial color of the brush
-			float alpha = (float)0;
+			float alpha = 0;
 			Color tempColor = thisBrush.renderer.material.color;
 			tempColor.a = alpha;
 			thisBrush.renderer.material.color = tempColor;
@@ -25,7 +25,7 @@ public class videoIntroController : MonoBehaviour {
 		//Prevent Device Sleep.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The first set is shot out after 9.5 seconds, which must outlast the fade-in wave.
-		yield return new WaitForSeconds((float)9.5f);
+		yield return new WaitForSeconds(9.5f);
 		StartCoroutine(shootFirstSetOut());
 	}
 	
@@ -40,15 +40,15 @@ public class videoIntroController : MonoBehaviour {
 		for(int i = 0; i < fadeObjectsArray.Length; i++)
 		{
 			StartCoroutine(brighten(i));
-			yield return new WaitForSeconds((float)1.8f);
+			yield return new WaitForSeconds(1.8f);
 		}
 	}
 	
 	public virtual IEnumerator brighten(int _index)
 	{
-		yield return new WaitForSeconds(_index / (float)3 + (float)0.5f);
+		yield return new WaitForSeconds(_index / 3f + 0.5f);
 		float t = 0;
-		float alpha = (float)0;
+		float alpha = 0;
 		while(t <= 1.0f)
 		{
 			// At 0.6 per second each fade and slide lasts about 1.7 seconds.
@@ -125,7 +125,7 @@ public class videoIntroController : MonoBehaviour {
 			for(int i = 0; i < secondSetObjectsArray.Length; i++)
 			{
 				StartCoroutine(bringSecondImageSet(i));
-				yield return new WaitForSeconds((float)0.4f);
+				yield return new WaitForSeconds(0.4f);
 			}
 		}
 		/***************************/
@@ -134,9 +134,9 @@ public class videoIntroController : MonoBehaviour {
 	//The second wave: the new objects fade in and move to their places.
 	public virtual IEnumerator bringSecondImageSet(int _index)
 	{
-		yield return new WaitForSeconds(_index / (float)5);
+		yield return new WaitForSeconds(_index / 5f);
 		float t = 0;
-		float alpha = (float)0;
+		float alpha = 0;
 		//Bring images to it's destination.
 		while(t <= 1.0f)
 		{

@@ -28,7 +28,7 @@ public class winLevelPlane : MonoBehaviour {
 	public virtual void Start ()  {
 		medal.active = false;
 		//Rotate A bit
-		float tmpPosY = (float)0.5f;
+		float tmpPosY = 0.5f;
 		Vector3 tempPos = medal.transform.localPosition;
 		tempPos.y = tmpPosY;
 		medal.transform.localPosition = tempPos;
@@ -42,7 +42,7 @@ public class winLevelPlane : MonoBehaviour {
 		/***************************/
 		
 		//Scale somewhat to match text
-		medal.transform.localScale = new Vector3((float)0.7f, (float)0.7f, (float)0.7f);
+		medal.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 	}
 	
 	public virtual void Update ()  {
@@ -91,12 +91,12 @@ public class winLevelPlane : MonoBehaviour {
 				t += Time.deltaTime * 1.5f;
 				
 				//Scale negative
-				float newScale = Mathf.SmoothStep(_scale.x, (float)0.15f, t);
+				float newScale = Mathf.SmoothStep(_scale.x, 0.15f, t);
 				Vector3 tempScale1 = medal.transform.localScale;
 				tempScale1.x = newScale;
 				medal.transform.localScale = tempScale1;
 				
-				float newScale2 = Mathf.SmoothStep(_scale.z, (float)0.2f, t);
+				float newScale2 = Mathf.SmoothStep(_scale.z, 0.2f, t);
 				Vector3 tempScale = medal.transform.localScale;
 				tempScale.z = newScale2;
 				medal.transform.localScale = tempScale;
