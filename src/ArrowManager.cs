@@ -92,7 +92,7 @@ public class ArrowManager : MonoBehaviour {
 			yield return null;
 		} 
 		
-		if(!(finger2.transform.localPosition.x > endPos.x))
+		if(finger2.transform.localPosition.x <= endPos.x)
 		{
 			
 			
@@ -111,7 +111,7 @@ public class ArrowManager : MonoBehaviour {
 			
 		}
 		
-		if(!(finger2.transform.localPosition.x < startPos.x))
+		if(finger2.transform.localPosition.x >= startPos.x)
 			showOnceFlag = false;
 		
 	}
@@ -137,7 +137,7 @@ public class ArrowManager : MonoBehaviour {
 			yield return null;
 		} 
 		
-		if(!(finger.transform.localPosition.x > fingerEndPos.x))
+		if(finger.transform.localPosition.x <= fingerEndPos.x)
 		{
 			
 			

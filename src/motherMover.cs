@@ -49,19 +49,19 @@ public class motherMover : MonoBehaviour
     updateBulbPosition();
     // Clamp the strip to x between -45 and 0 after sliding; this is applied after the marker
     // update within the same frame.
-    if (!((transform.position.x <= 0)))
+    if (transform.position.x > 0)
     {
       Vector3 position = transform.position;
       position.x = 0;
       transform.position = position;
     }
-    if (!((transform.position.x >= -45)))
+    if (transform.position.x < -45)
     {
       Vector3 position = transform.position;
       position.x = -45;
       transform.position = position;
     }
-    MonoBehaviour.print("canSlide: " + canSlide);
+    print("canSlide: " + canSlide);
   }
 
   public virtual void LateUpdate()
@@ -71,13 +71,13 @@ public class motherMover : MonoBehaviour
 
   public virtual void calculateMouseDelta()
   {
-    if ((Input.GetMouseButtonDown(0)))
+    if (Input.GetMouseButtonDown(0))
     {
       mouseLastPos = Input.mousePosition;
     }
-    else if ((Input.GetMouseButton(0)))
+    else if (Input.GetMouseButton(0))
     {
-      mouseDelta = (Input.mousePosition - mouseLastPos);
+      mouseDelta = Input.mousePosition - mouseLastPos;
       Debug.Log("delta X : " + mouseDelta.x);
       mouseLastPos = Input.mousePosition;
     }
@@ -143,10 +143,10 @@ public class motherMover : MonoBehaviour
   public virtual void slideManager()
   {
     // Deltas between -5 and 5 pixels are ignored so that a small jitter does not move the strip.
-    if (((Input.GetMouseButton(0) && canSlide)))
-      if ((mouseDelta.x >= 5 || !((mouseDelta.x > -5))))
+    if (Input.GetMouseButton(0) && canSlide)
+      if (mouseDelta.x >= 5 || mouseDelta.x <= -5)
       {
-        MonoBehaviour.print("I\'m Active!!!!");
+        print("I\'m Active!!!!");
         touchDeltaPosition = mouseDelta.x;
         Vector3 position = transform.position;
         // Movement scales with the frame time, so a 10 pixel delta at 60 fps moves 10 * 1.5 / 60 =
@@ -154,8 +154,8 @@ public class motherMover : MonoBehaviour
         position.x = transform.position.x + touchDeltaPosition * scrollSpeedModifier * Time.deltaTime;
         transform.position = position;
       }
-    if ((Input.GetMouseButtonUp(0)))
-      if ((transform.position.x != Mathf.Ceil(transform.position.x) && !(sliding)))
+    if (Input.GetMouseButtonUp(0))
+      if (transform.position.x != Mathf.Ceil(transform.position.x) && !sliding)
       {
         canSlide = false;
         sliding = true;
@@ -172,7 +172,7 @@ public class motherMover : MonoBehaviour
         }
         // A drag left of previousX glides on toward smaller x, and any other drag glides toward
         // larger x.
-        if (!((transform.position.x >= previousX)))
+        if (transform.position.x < previousX)
           StartCoroutine_Auto(slideToSafePos(transform.position.x, 1, jumpOffset));
         else
           StartCoroutine_Auto(slideToSafePos(transform.position.x, -1, jumpOffset));
@@ -196,7 +196,7 @@ public class motherMover : MonoBehaviour
       }
       // The position is settled only when the final frame lands exactly on the target; otherwise
       // canSlide and sliding stay as they are.
-      if ((transform.position.x == Mathf.Ceil(_myPos + _jumpOffset)))
+      if (transform.position.x == Mathf.Ceil(_myPos + _jumpOffset))
       {
         touchDeltaPosition = 0;
         previousX = transform.position.x;
@@ -215,7 +215,7 @@ public class motherMover : MonoBehaviour
         transform.position = position;
         yield return null;
       }
-      if ((transform.position.x == Mathf.Floor(_myPos - _jumpOffset)))
+      if (transform.position.x == Mathf.Floor(_myPos - _jumpOffset))
       {
         touchDeltaPosition = 0;
         previousX = transform.position.x;
@@ -229,7 +229,7 @@ public class motherMover : MonoBehaviour
   {
     // Positions that are multiples of nine count as slot positions; values one unit off a slot are
     // nudged onto it, and any other offset goes to 0, the value wordXPos starts at.
-    if (((transform.position.x - 9) % 9 == 0))
+    if ((transform.position.x - 9) % 9 == 0)
     {
       canSlide = true;
       sliding = false;
@@ -237,9 +237,9 @@ public class motherMover : MonoBehaviour
     else
     {
       int wordXPos = 0;
-      if (((transform.position.x + 1) % 9 == 0))
+      if ((transform.position.x + 1) % 9 == 0)
         wordXPos = (int)(transform.position.x + 1);
-      else if (((transform.position.x - 1) % 9 == 0))
+      else if ((transform.position.x - 1) % 9 == 0)
         wordXPos = (int)(transform.position.x - 1);
       Vector3 position = transform.position;
       position.x = wordXPos;

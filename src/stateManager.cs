@@ -13,7 +13,7 @@ public class stateManager : MonoBehaviour
   {
     // The "levelState" key is written only when it is missing or empty, so saved progress survives
     // later launches.
-    if ((string.IsNullOrEmpty(PlayerPrefs.GetString("levelState"))))
+    if (string.IsNullOrEmpty(PlayerPrefs.GetString("levelState")))
       setupLevels();
   }
 
@@ -22,7 +22,7 @@ public class stateManager : MonoBehaviour
     string levelState = null;
     int numOfStars = 1;
     for (int counter = 0; counter < __levels.Length; counter++)
-      levelState = levelState + (__levels[counter].name + "%" + numOfStars + "%");
+      levelState = levelState + __levels[counter].name + "%" + numOfStars + "%";
     PlayerPrefs.SetString("levelState", levelState);
   }
 }
