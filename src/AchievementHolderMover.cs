@@ -28,9 +28,8 @@ public class AchievementHolderMover : MonoBehaviour
 	{
 		
 		// Starts at the top bound, which matches the lower clamp in Update.
-		float _posZ = -2;
 		Vector3 _tmpPos = transform.position;
-		_tmpPos.z = _posZ;
+		_tmpPos.z = -2;
 		transform.position = _tmpPos;
 		
 		canSlide = true;
@@ -61,17 +60,15 @@ public class AchievementHolderMover : MonoBehaviour
 		// 28] at the end of a frame.
 		if (transform.position.z < -2) {
 			
-			float _posZ = -2;
 			Vector3 _tmpPos = transform.position;
-			_tmpPos.z = _posZ;
+			_tmpPos.z = -2;
 			transform.position = _tmpPos;
 		}
 		
 		if (transform.position.z > 28) {
 			
-			float _posZ = 28;
 			Vector3 _tmpPos = transform.position;
-			_tmpPos.z = _posZ;
+			_tmpPos.z = 28;
 			transform.position = _tmpPos;
 			
 		}
@@ -124,10 +121,9 @@ public class AchievementHolderMover : MonoBehaviour
 			
 			// Vertical mouse movement maps to z; scaling by deltaTime keeps the speed independent
 			// of frame rate.
-			float _mypos = (transform.position.z + touchDeltaPosition * scrollSpeedModifier * Time.deltaTime);
 			
 			Vector3 _tmpPos = transform.position;
-			_tmpPos.z = _mypos;
+			_tmpPos.z = transform.position.z + touchDeltaPosition * scrollSpeedModifier * Time.deltaTime;
 			transform.position = _tmpPos;
 			
 			
@@ -149,10 +145,9 @@ public class AchievementHolderMover : MonoBehaviour
 			
 	
 			
-			float _mypos = (transform.position.z + Input.GetAxis ("Mouse ScrollWheel") * wheelSensivity * scrollSpeedModifier * Time.deltaTime);
 			
 			Vector3 _tmpPos = transform.position;
-			_tmpPos.z = _mypos;
+			_tmpPos.z = transform.position.z + Input.GetAxis ("Mouse ScrollWheel") * wheelSensivity * scrollSpeedModifier * Time.deltaTime;
 			transform.position = _tmpPos;
 			
 			print ("Wheel detected!!!!: "
@@ -170,10 +165,9 @@ public class AchievementHolderMover : MonoBehaviour
 		else if (Input.GetAxis ("Mouse ScrollWheel") > 0) { // forward
 	
 			
-			float _mypos = (transform.position.z + Input.GetAxis ("Mouse ScrollWheel") * wheelSensivity * scrollSpeedModifier * Time.deltaTime);
 			
 			Vector3 _tmpPos = transform.position;
-			_tmpPos.z = _mypos;
+			_tmpPos.z = transform.position.z + Input.GetAxis ("Mouse ScrollWheel") * wheelSensivity * scrollSpeedModifier * Time.deltaTime;
 			transform.position = _tmpPos;
 			
 			print ("Wheel detected!!!!: "
@@ -221,10 +215,9 @@ public class AchievementHolderMover : MonoBehaviour
 			
 			if (_dir <= 0) {
 				
-				float _itsPosiYNow = Mathf.SmoothStep (_myPos, Mathf.Ceil (_myPos), t);
 				
 				Vector3 _tmpPos = transform.position;
-				_tmpPos.z = _itsPosiYNow;
+				_tmpPos.z = Mathf.SmoothStep (_myPos, Mathf.Ceil (_myPos), t);
 				transform.position = _tmpPos;
 
 				
@@ -241,10 +234,9 @@ public class AchievementHolderMover : MonoBehaviour
 				
 			} else {
 				
-				float _itsPosiYNow = Mathf.SmoothStep (_myPos, Mathf.Floor (_myPos), t);
 				
 				Vector3 _tmpPos = transform.position;
-				_tmpPos.z = _itsPosiYNow;
+				_tmpPos.z = Mathf.SmoothStep (_myPos, Mathf.Floor (_myPos), t);
 				transform.position = _tmpPos;
 				
 				if (transform.position.z == Mathf.Floor (_myPos)) {

@@ -72,7 +72,7 @@ public class ArrowManager : MonoBehaviour {
 		// start the out-and-back again.
 		showOnceFlag = true;
 		finger2.renderer.enabled = true;
-		Vector3 startPos = new Vector3(finger2.transform.localPosition.x, finger2.transform.localPosition.y, finger2.transform.localPosition.z);
+		Vector3 startPos = finger2.transform.localPosition;
 		Vector3 endPos = new Vector3(finger2.transform.localPosition.x + 0.5f, finger2.transform.localPosition.y , finger2.transform.localPosition.z - 0.5f);
 
 		

@@ -69,14 +69,12 @@ public class DrawSpring : MonoBehaviour {
        // At 0.9 per second the dive lasts about 1.1 s.
        t += Time.deltaTime * 0.9f;
        
-       float myNewPosX = Mathf.SmoothStep (_myLastPos.x, _playerPos.x, t);
        Vector3 newTransform = transform.position;
-	   newTransform.x = myNewPosX;
+	   newTransform.x = Mathf.SmoothStep (_myLastPos.x, _playerPos.x, t);
 	   transform.position = newTransform;
 	   
-	   float myNewPosZ = Mathf.SmoothStep (_myLastPos.z, _playerPos.z, t);
        newTransform = transform.position;
-	   newTransform.z = myNewPosZ;
+	   newTransform.z = Mathf.SmoothStep (_myLastPos.z, _playerPos.z, t);
 	   transform.position = newTransform;
 	   
        yield return null;
@@ -93,14 +91,12 @@ public class DrawSpring : MonoBehaviour {
        // The return is slower, about 1.7 s at 0.6 per second.
        t2 += Time.deltaTime * 0.6f;
        
-       float newPosX = Mathf.SmoothStep (_playerPos.x, _myLastPos.x, t2);
        Vector3 newTransform2 = transform.position;
-	   newTransform2.x = newPosX;
+	   newTransform2.x = Mathf.SmoothStep (_playerPos.x, _myLastPos.x, t2);
 	   transform.position = newTransform2;
 	   
-	   float newPosZ = Mathf.SmoothStep (_playerPos.z, _myLastPos.z, t2);
        newTransform2 = transform.position;
-	   newTransform2.z = newPosZ;
+	   newTransform2.z = Mathf.SmoothStep (_playerPos.z, _myLastPos.z, t2);
 	   transform.position = newTransform2;
       
       

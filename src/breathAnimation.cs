@@ -86,14 +86,12 @@ public class breathAnimation : MonoBehaviour {
         // Squash takes about 0.67 s at 1.5 per second.
         t += Time.deltaTime * animationSpeed;
         
-        float newScale = Mathf.SmoothStep (startingHeight, targetScale, t);
         Vector3 newTransform = transform.localScale;
-	    newTransform.z = newScale;
+	    newTransform.z = Mathf.SmoothStep (startingHeight, targetScale, t);
 	    transform.localScale = newTransform;
 	    
-	    float newPosition = Mathf.SmoothStep (startingPosZ, tergetPosition, t);
         Vector3 newTransform2 = transform.localPosition;
-	    newTransform2.z = newPosition;
+	    newTransform2.z = Mathf.SmoothStep (startingPosZ, tergetPosition, t);
 	    transform.localPosition = newTransform2;
 	        yield return null;
 	    }
@@ -106,14 +104,12 @@ public class breathAnimation : MonoBehaviour {
         // Recovery runs at 1.5 * 0.5 = 0.75 per second, about 1.3 s.
         t2 += Time.deltaTime * animationSpeed * animationSpeedBackward;
         
-        float newScale2 = Mathf.SmoothStep (targetScale, startingHeight, t2);
         Vector3 newTransform3 = transform.localScale;
-	    newTransform3.z = newScale2;
+	    newTransform3.z = Mathf.SmoothStep (targetScale, startingHeight, t2);
 	    transform.localScale = newTransform3;
 	    
-	    float newPosition2 = Mathf.SmoothStep (tergetPosition, startingPosZ, t2);
         Vector3 newTransform4 = transform.localPosition;
-	    newTransform4.z = newPosition2;
+	    newTransform4.z = Mathf.SmoothStep (tergetPosition, startingPosZ, t2);
 	    transform.localPosition = newTransform4;
 	    
 	        yield return null;
@@ -138,9 +134,8 @@ public class breathAnimation : MonoBehaviour {
       	while(t <= 1.0f){
         t += Time.deltaTime * animationSpeed;
         
-        float newScale = Mathf.SmoothStep (startingWidth, targetScale, t);
         Vector3 newTransform = transform.localScale;
-	    newTransform.x = newScale;
+	    newTransform.x = Mathf.SmoothStep (startingWidth, targetScale, t);
 	    transform.localScale = newTransform;
 	        yield return null;
 	    }
@@ -151,9 +146,8 @@ public class breathAnimation : MonoBehaviour {
       	while(t2 <= 1.0f){
         t2 += Time.deltaTime * animationSpeed * animationSpeedBackward;
         
-        float newScale2 = Mathf.SmoothStep (targetScale, startingWidth, t2);
         Vector3 newTransform2 = transform.localScale;
-	    newTransform2.x = newScale2;
+	    newTransform2.x = Mathf.SmoothStep (targetScale, startingWidth, t2);
 	    transform.localScale = newTransform2;
       
     

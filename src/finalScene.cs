@@ -27,9 +27,8 @@ public class finalScene : MonoBehaviour {
              while(t < 1.0f){
                 // Each leg takes about 22 s, since 1 / 0.045 is about 22.
                 t += Time.deltaTime * 0.045f * speed;
-                float myNewPos = Mathf.SmoothStep (-10, 10, t);
                 Vector3 newTransform = transform.position;
-		        newTransform.x = myNewPos;
+		        newTransform.x = Mathf.SmoothStep (-10, 10, t);
 		        transform.position = newTransform;
 		        yield return null;
 		    }
@@ -44,9 +43,8 @@ public class finalScene : MonoBehaviour {
 		float t = 0.0f;
              while(t < 1.0f){
                 t += Time.deltaTime * 0.045f * speed;
-                float myNewPos = Mathf.SmoothStep (10, -10, t);
                 Vector3 newTransform = transform.position;
-		        newTransform.x = myNewPos;
+		        newTransform.x = Mathf.SmoothStep (10, -10, t);
 		        transform.position = newTransform;
 		        yield return null;
 		    }

@@ -16,9 +16,8 @@ public class introFadeAnimation : MonoBehaviour {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		
-		float tmpAlpha = 0;
 		Color tmp = renderer.material.color;
-		tmp.a = tmpAlpha;
+		tmp.a = 0;
 		// Starts fully transparent so brighten can fade in.
 		renderer.material.color = tmp;
 		
@@ -44,9 +43,8 @@ public class introFadeAnimation : MonoBehaviour {
 			t += Time.deltaTime * 0.2f;
 			alpha += Time.deltaTime * 0.2f;
 			       
-			float newAlpha = alpha;
 			Color tmp = renderer.material.color;
-			tmp.a = newAlpha;
+			tmp.a = alpha;
 			renderer.material.color = tmp;
 		    yield return null;
 		}
@@ -68,28 +66,23 @@ public class introFadeAnimation : MonoBehaviour {
 	public virtual IEnumerator moveArtistOut () {
 		
 		float t = 0.0f;
-		float alpha = 0;
 		 while(t <= 1.0f){
 			t += Time.deltaTime * 0.2f;
 			
-			float newPos = artistObject.transform.position.x - 0.043f;
 			Vector3 tmp = artistObject.transform.position;
-			tmp.x = newPos;
+			tmp.x = artistObject.transform.position.x - 0.043f;
 			artistObject.transform.position = tmp;
 			
-			float newScalex = background.transform.localScale.x + 0.002f;
 			Vector3 tmp2 = background.transform.localScale;
-			tmp2.x = newScalex;
+			tmp2.x = background.transform.localScale.x + 0.002f;
 			background.transform.localScale = tmp2;
 			
-			float newScaley = background.transform.localScale.z + 0.0012f;
 			Vector3 tmp3 = background.transform.localScale;
-			tmp3.z = newScaley;
+			tmp3.z = background.transform.localScale.z + 0.0012f;
 			background.transform.localScale = tmp3;
 			
-			float newPosition = background.transform.position.z - 0.002f;
 			Vector3 tmp4 = background.transform.position;
-			tmp4.z = newPosition;
+			tmp4.z = background.transform.position.z - 0.002f;
 			background.transform.position = tmp4;
 			
 		    

@@ -34,10 +34,9 @@ public class lvl_buttonManager : MonoBehaviour {
     /// here to match the reset position.
     /// </summary>
     public virtual void  Awake (){
-        float _newPos= 0;
         Vector3 newPosition = pageHolder.position;
         
-        newPosition.x = _newPos;
+        newPosition.x = 0;
         pageHolder.position = newPosition;
         canUsingMouse= false;
         isMoveForward = false;
@@ -86,10 +85,9 @@ public class lvl_buttonManager : MonoBehaviour {
         {
             
             touchDeltaPosition = Input.GetTouch(0).deltaPosition.x;
-            var _newXPos= pageHolder.position.x+(touchDeltaPosition*2*Time.deltaTime);
             var _newPos = pageHolder.position;
             
-            _newPos.x = _newXPos;
+            _newPos.x = pageHolder.position.x+(touchDeltaPosition*2*Time.deltaTime);
             pageHolder.position = _newPos;
             // Only non-zero deltas are stored. This way the release direction comes from the last
             // frame with movement, not from a still frame just before lifting the finger.
@@ -159,10 +157,9 @@ public class lvl_buttonManager : MonoBehaviour {
                 // For _dir = -1 the target is _currPage * -20. The caller passes the page number
                 // before it is incremented, so leaving page 1 targets -20, which is page 2's stop.
                 // The last-page bounce passes totalPages - 1 (1), so it also lands on -20.
-                var _newPosX = Mathf.SmoothStep(_myPos, _currPage*20*_dir, t);
                 Vector3 newPosition = pageHolder.position;
                 
-                newPosition.x = _newPosX;
+                newPosition.x = Mathf.SmoothStep(_myPos, _currPage*20*_dir, t);
                 pageHolder.position = newPosition;
                 
                 // The drag state is reset only when the position exactly equals the target. That
@@ -179,10 +176,9 @@ public class lvl_buttonManager : MonoBehaviour {
                 // For _dir = +1 the target is _currPage * -20 + 20. Here the caller decrements
                 // currentPage first, so this is the stop of the new page: page 1 gives 0 and page
                 // 2 gives -20.
-                float _newPosX_1 = Mathf.SmoothStep(_myPos, _currPage*-20+20, t);
                 Vector3 newPosition_1 = pageHolder.position;
                 
-                newPosition_1.x = _newPosX_1;
+                newPosition_1.x = Mathf.SmoothStep(_myPos, _currPage*-20+20, t);
                 pageHolder.position = newPosition_1;
                 
                 if(pageHolder.position.x == _currPage*-20+20)
@@ -626,19 +622,14 @@ public class lvl_buttonManager : MonoBehaviour {
     /// button larger again.
     /// </summary>
     public virtual void  makeButtonBigger ( GameObject _objectHit  )      {
-        var _newScalaX= _objectHit.transform.localScale.x+0.4f;
-        var _newScalaZ= _objectHit.transform.localScale.z+0.4f;
         var newScale = _objectHit.transform.localScale;
         
-        newScale.x = _newScalaX;
+        newScale.x = _objectHit.transform.localScale.x+0.4f;
         _objectHit.transform.localScale = newScale;
         
-        // z is read again after x has been written back. The result is the same 0.4 added to the
-        // original z.
-        _newScalaZ = _objectHit.transform.localScale.z+0.4f;
         newScale = _objectHit.transform.localScale;
         
-        newScale.z = _newScalaZ;
+        newScale.z = _objectHit.transform.localScale.z+0.4f;
         _objectHit.transform.localScale = newScale;
     }
     public virtual void  checkAndLoad ( string tappedName  ){

@@ -188,9 +188,8 @@ public class motherMover : MonoBehaviour
       {
         t += Time.deltaTime * slideSpeed;
         // Ceil rounds the target to a whole value, so the glide from -3.4 with offset 6 aims at 3.
-        float NPos = Mathf.SmoothStep(_myPos, Mathf.Ceil(_myPos + _jumpOffset), t);
         Vector3 position = transform.position;
-        position.x = NPos;
+        position.x = Mathf.SmoothStep(_myPos, Mathf.Ceil(_myPos + _jumpOffset), t);
         transform.position = position;
         yield return null;
       }
@@ -209,9 +208,8 @@ public class motherMover : MonoBehaviour
       while (t <= 1f)
       {
         t += Time.deltaTime * slideSpeed;
-        float NPos = Mathf.SmoothStep(_myPos, Mathf.Floor(_myPos - _jumpOffset), t);
         Vector3 position = transform.position;
-        position.x = NPos;
+        position.x = Mathf.SmoothStep(_myPos, Mathf.Floor(_myPos - _jumpOffset), t);
         transform.position = position;
         yield return null;
       }

@@ -19,9 +19,8 @@ public class movement : MonoBehaviour {
 	
 	public virtual void Update ()  {
 		//Move it on X by a variable speed.
-		float newPos = transform.position.x + Time.deltaTime * speed * dir * -1;
 		Vector3 tempPos = transform.position;
-		tempPos.x = newPos;
+		tempPos.x = transform.position.x + Time.deltaTime * speed * dir * -1;
 		transform.position = tempPos;
 		
 		//Flip by -1 if moving the other way
@@ -29,16 +28,14 @@ public class movement : MonoBehaviour {
 		{
 			// Mirroring uses the starting X scale, so an authored scale keeps its size when
 			// flipped.
-			float newScale = -startingScale;
 			Vector3 tempScale = transform.localScale;
-			tempScale.x = newScale;
+			tempScale.x = -startingScale;
 			transform.localScale = tempScale;
 		}
 		else
 		{
-			float newScale = startingScale;
 			Vector3 tempScale = transform.localScale;
-			tempScale.x = newScale;
+			tempScale.x = startingScale;
 			transform.localScale = tempScale;
 		}
 	}

@@ -7,14 +7,12 @@ public class startFaderPlane : MonoBehaviour {
 	public virtual void Awake ()  {
 		// Starts fully opaque so the scene is hidden on the first frame, before Update begins
 		// fading.
-		float alpha = 1;
 		Color tempColor = renderer.material.color;
-		tempColor.a = alpha;
+		tempColor.a = 1;
 		renderer.material.color = tempColor;
 		//Prepare new space potition. Needed for paralax effect:
-		float newSpacePosition = 20;
 		Vector3 tempSpacePosition = transform.position;
-		tempSpacePosition.y = newSpacePosition;
+		tempSpacePosition.y = 20;
 		transform.position = tempSpacePosition;
 	}
 	
@@ -23,9 +21,8 @@ public class startFaderPlane : MonoBehaviour {
 		if(renderer.material.color.a > 0) {
 			// Alpha drops 0.9 per second, so the plane goes from fully opaque to clear in about
 			// 1.1 seconds.
-			float tempAlpha = renderer.material.color.a - Time.deltaTime * 0.9f;
 			Color tempColor = renderer.material.color;
-			tempColor.a = tempAlpha;
+			tempColor.a = renderer.material.color.a - Time.deltaTime * 0.9f;
 			renderer.material.color = tempColor;
 		}
 		/***************************/

@@ -43,9 +43,8 @@ public class threeDtext : MonoBehaviour {
 		tmpCurrentX = startPos;
 		
 		//Setting the starting position before tween animation
-		float newPos = startPos / 50;
 		Vector3 tempPos = loseText.transform.localPosition;
-		tempPos.x = newPos;
+		tempPos.x = startPos / 50;
 		loseText.transform.localPosition = tempPos;
 	}
 	
@@ -91,9 +90,8 @@ public class threeDtext : MonoBehaviour {
 			
 			tmpCurrentX = Mathf.SmoothStep(startPos, midPos, t);
 			
-			float newPos1 = Mathf.SmoothStep(-24, -0.5f, t);
 			Vector3 tempPos1 = loseText.transform.localPosition;
-			tempPos1.x = newPos1;
+			tempPos1.x = Mathf.SmoothStep(-24, -0.5f, t);
 			loseText.transform.localPosition = tempPos1;
 			
 			yield return null;
@@ -111,9 +109,8 @@ public class threeDtext : MonoBehaviour {
 			
 			tmpCurrentX = Mathf.SmoothStep(midPos, midPos + 50, t2);
 			
-			float newPos2 = Mathf.SmoothStep(-0.5f, 0.5f, t2);
 			Vector3 tempPos2 = loseText.transform.localPosition;
-			tempPos2.x = newPos2;
+			tempPos2.x = Mathf.SmoothStep(-0.5f, 0.5f, t2);
 			loseText.transform.localPosition = tempPos2;
 			
 			yield return null;
@@ -131,9 +128,8 @@ public class threeDtext : MonoBehaviour {
 			
 			tmpCurrentX = Mathf.SmoothStep(midPos + 50, endPos, t3);
 			
-			float newPos3 = Mathf.SmoothStep(0.5f, 40, t3);
 			Vector3 tempPos3 = loseText.transform.localPosition;
-			tempPos3.x = newPos3;
+			tempPos3.x = Mathf.SmoothStep(0.5f, 40, t3);
 			loseText.transform.localPosition = tempPos3;
 			
 			yield return null;

@@ -14,9 +14,8 @@ public class videoIntroController : MonoBehaviour {
 		//fade Objects
 		foreach (GameObject thisBrush  in  fadeObjectsArray) {
 			//Initial color of the brush
-			float alpha = 0;
 			Color tempColor = thisBrush.renderer.material.color;
-			tempColor.a = alpha;
+			tempColor.a = 0;
 			thisBrush.renderer.material.color = tempColor;
 		}
 		StartCoroutine(animateFadeObjects());
@@ -55,25 +54,22 @@ public class videoIntroController : MonoBehaviour {
 			t += Time.deltaTime * 0.6f;
 			//set opacity
 			alpha += Time.deltaTime * 0.6f;
-			float forTweenOpacity = alpha;
 			Color tempColor = fadeObjectsArray[_index].renderer.material.color;
-			tempColor.a = forTweenOpacity;
+			tempColor.a = alpha;
 			fadeObjectsArray[_index].renderer.material.color = tempColor;
 			/***************************/
 			
 			//Synce Color fading with position tweening. This way we avoid creating another for loop for runing them together.
 			if(_index == 0 || _index == 2)
 			{
-				float newPos = Mathf.SmoothStep(-20, -3.5f, t);
 				Vector3 tempPos = fadeObjectsArray[_index].transform.position;
-				tempPos.x = newPos;
+				tempPos.x = Mathf.SmoothStep(-20, -3.5f, t);
 				fadeObjectsArray[_index].transform.position = tempPos;
 			}
 			else
 			{
-				float newPos = Mathf.SmoothStep(20, 3.5f, t);
 				Vector3 tempPos = fadeObjectsArray[_index].transform.position;
-				tempPos.x = newPos;
+				tempPos.x = Mathf.SmoothStep(20, 3.5f, t);
 				fadeObjectsArray[_index].transform.position = tempPos;
 			}
 			yield return null;
@@ -91,27 +87,23 @@ public class videoIntroController : MonoBehaviour {
 			t += Time.deltaTime * 0.9f;
 			
 			//First brush
-			float newPos = Mathf.SmoothStep(2.13f, 12, t);
 			Vector3 tempPos1 = fadeObjectsArray[0].transform.position;
-			tempPos1.z = newPos;
+			tempPos1.z = Mathf.SmoothStep(2.13f, 12, t);
 			fadeObjectsArray[0].transform.position = tempPos1;
 			
 			//Second brush
-			float newPos2 = Mathf.SmoothStep(3.5f, 20, t);
 			Vector3 tempPos2 = fadeObjectsArray[1].transform.position;
-			tempPos2.x = newPos2;
+			tempPos2.x = Mathf.SmoothStep(3.5f, 20, t);
 			fadeObjectsArray[1].transform.position = tempPos2;
 			
 			//Third brush
-			float newPos3 = Mathf.SmoothStep(-3.5f, -20, t);
 			Vector3 tempPos3 = fadeObjectsArray[2].transform.position;
-			tempPos3.x = newPos3;
+			tempPos3.x = Mathf.SmoothStep(-3.5f, -20, t);
 			fadeObjectsArray[2].transform.position = tempPos3;
 			
 			//Fourth brush
-			float newPos4 = Mathf.SmoothStep(-1.95f, -12, t);
 			Vector3 tempPos4 = fadeObjectsArray[3].transform.position;
-			tempPos4.z = newPos4;
+			tempPos4.z = Mathf.SmoothStep(-1.95f, -12, t);
 			fadeObjectsArray[3].transform.position = tempPos4;
 			yield return null;
 		}
@@ -144,25 +136,22 @@ public class videoIntroController : MonoBehaviour {
 			t += Time.deltaTime * 1.4f;
 			//set opacity
 			alpha += Time.deltaTime * 1.4f;
-			float forTweenOpacity = alpha;
 			Color tempColor = secondSetObjectsArray[_index].renderer.material.color;
-			tempColor.a = forTweenOpacity;
+			tempColor.a = alpha;
 			secondSetObjectsArray[_index].renderer.material.color = tempColor;
 			/***************************/
 			
 			//Synce Color fading with position tweening. This way we avoid creating another for loop for runing them together.
 			if(_index == 0 || _index == 2)
 			{
-				float newPos = Mathf.SmoothStep(12, 0, t);
 				Vector3 tempPos = secondSetObjectsArray[_index].transform.position;
-				tempPos.z = newPos;
+				tempPos.z = Mathf.SmoothStep(12, 0, t);
 				secondSetObjectsArray[_index].transform.position = tempPos;
 			}
 			else
 			{
-				float newPos = Mathf.SmoothStep(-12, 0, t);
 				Vector3 tempPos = secondSetObjectsArray[_index].transform.position;
-				tempPos.z = newPos;
+				tempPos.z = Mathf.SmoothStep(-12, 0, t);
 				secondSetObjectsArray[_index].transform.position = tempPos;
 			}
 			yield return null;

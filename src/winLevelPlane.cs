@@ -28,15 +28,13 @@ public class winLevelPlane : MonoBehaviour {
 	public virtual void Start ()  {
 		medal.active = false;
 		//Rotate A bit
-		float tmpPosY = 0.5f;
 		Vector3 tempPos = medal.transform.localPosition;
-		tempPos.y = tmpPosY;
+		tempPos.y = 0.5f;
 		medal.transform.localPosition = tempPos;
 		
-		int tmpRotY = 135;
 		Quaternion tempRotation = medal.transform.localRotation;
 		Vector3 tempR = tempRotation.eulerAngles;
-		tempR.y = tmpRotY;
+		tempR.y = 135;
 		tempRotation.eulerAngles = tempR;
 		medal.transform.localRotation = tempRotation;
 		/***************************/
@@ -65,9 +63,8 @@ public class winLevelPlane : MonoBehaviour {
 			t += Time.deltaTime * 1.1f;
 			
 			// midPos is never assigned, so the plane moves from -13 to the default 0.
-			float newPos = Mathf.SmoothStep(startPos, midPos, t);
 			Vector3 tempPos = transform.position;
-			tempPos.z = newPos;
+			tempPos.z = Mathf.SmoothStep(startPos, midPos, t);
 			transform.position = tempPos;
 			yield return null;
 		}
@@ -91,21 +88,18 @@ public class winLevelPlane : MonoBehaviour {
 				t += Time.deltaTime * 1.5f;
 				
 				//Scale negative
-				float newScale = Mathf.SmoothStep(_scale.x, 0.15f, t);
 				Vector3 tempScale1 = medal.transform.localScale;
-				tempScale1.x = newScale;
+				tempScale1.x = Mathf.SmoothStep(_scale.x, 0.15f, t);
 				medal.transform.localScale = tempScale1;
 				
-				float newScale2 = Mathf.SmoothStep(_scale.z, 0.2f, t);
 				Vector3 tempScale = medal.transform.localScale;
-				tempScale.z = newScale2;
+				tempScale.z = Mathf.SmoothStep(_scale.z, 0.2f, t);
 				medal.transform.localScale = tempScale;
 				
 				//Rotate 180*
-				float newRot = Mathf.SmoothStep(_rot, 180, t);
 				Quaternion tmpRot = medal.transform.localRotation;
 				Vector3 tmpVec = tmpRot.eulerAngles;
-				tmpVec.y = newRot;
+				tmpVec.y = Mathf.SmoothStep(_rot, 180, t);
 				tmpRot.eulerAngles = tmpVec;
 				medal.transform.localRotation = tmpRot;
 				
