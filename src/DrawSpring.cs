@@ -69,13 +69,13 @@ public class DrawSpring : MonoBehaviour {
        // At 0.9 per second the dive lasts about 1.1 s.
        t += Time.deltaTime * 0.9f;
        
-       Vector3 newTransform = transform.position;
-	   newTransform.x = Mathf.SmoothStep (_myLastPos.x, _playerPos.x, t);
-	   transform.position = newTransform;
+       Vector3 newPosition = transform.position;
+	   newPosition.x = Mathf.SmoothStep (_myLastPos.x, _playerPos.x, t);
+	   transform.position = newPosition;
 	   
-       newTransform = transform.position;
-	   newTransform.z = Mathf.SmoothStep (_myLastPos.z, _playerPos.z, t);
-	   transform.position = newTransform;
+       newPosition = transform.position;
+	   newPosition.z = Mathf.SmoothStep (_myLastPos.z, _playerPos.z, t);
+	   transform.position = newPosition;
 	   
        yield return null;
       }
@@ -91,13 +91,13 @@ public class DrawSpring : MonoBehaviour {
        // The return is slower, about 1.7 s at 0.6 per second.
        t2 += Time.deltaTime * 0.6f;
        
-       Vector3 newTransform2 = transform.position;
-	   newTransform2.x = Mathf.SmoothStep (_playerPos.x, _myLastPos.x, t2);
-	   transform.position = newTransform2;
+       Vector3 newPosition = transform.position;
+	   newPosition.x = Mathf.SmoothStep (_playerPos.x, _myLastPos.x, t2);
+	   transform.position = newPosition;
 	   
-       newTransform2 = transform.position;
-	   newTransform2.z = Mathf.SmoothStep (_playerPos.z, _myLastPos.z, t2);
-	   transform.position = newTransform2;
+       newPosition = transform.position;
+	   newPosition.z = Mathf.SmoothStep (_playerPos.z, _myLastPos.z, t2);
+	   transform.position = newPosition;
       
       
        yield return null;

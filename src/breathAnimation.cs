@@ -72,27 +72,27 @@ public class breathAnimation : MonoBehaviour {
 	public virtual IEnumerator animateHeight () {
 		
 		float targetScale = startingHeight * zScaleRatio;
-		float tergetPosition;
+		float targetPosition;
 		
 		// The z shift is half the lost height, e.g. 0.1 / 2 * 1 = 0.05 at ratio 0.9 and height 1,
 		// which keeps one edge fixed.
 		if ( !transform.parent )
-		tergetPosition = startingPosZ - ( (1-zScaleRatio) / 2 ) * startingHeight;
+		targetPosition = startingPosZ - ( (1-zScaleRatio) / 2 ) * startingHeight;
 		else
-		tergetPosition = startingPosZ + ( (1-zScaleRatio) / 2 ) * startingHeight;
+		targetPosition = startingPosZ + ( (1-zScaleRatio) / 2 ) * startingHeight;
 		
 		float t = 0.0f;
       	while(t <= 1.0f){
         // Squash takes about 0.67 s at 1.5 per second.
         t += Time.deltaTime * animationSpeed;
         
-        Vector3 newTransform = transform.localScale;
-	    newTransform.z = Mathf.SmoothStep (startingHeight, targetScale, t);
-	    transform.localScale = newTransform;
+        Vector3 newScale = transform.localScale;
+	    newScale.z = Mathf.SmoothStep (startingHeight, targetScale, t);
+	    transform.localScale = newScale;
 	    
-        Vector3 newTransform2 = transform.localPosition;
-	    newTransform2.z = Mathf.SmoothStep (startingPosZ, tergetPosition, t);
-	    transform.localPosition = newTransform2;
+        Vector3 newPosition = transform.localPosition;
+	    newPosition.z = Mathf.SmoothStep (startingPosZ, targetPosition, t);
+	    transform.localPosition = newPosition;
 	        yield return null;
 	    }
 	    
@@ -104,13 +104,13 @@ public class breathAnimation : MonoBehaviour {
         // Recovery runs at 1.5 * 0.5 = 0.75 per second, about 1.3 s.
         t2 += Time.deltaTime * animationSpeed * animationSpeedBackward;
         
-        Vector3 newTransform3 = transform.localScale;
-	    newTransform3.z = Mathf.SmoothStep (targetScale, startingHeight, t2);
-	    transform.localScale = newTransform3;
+        Vector3 newScale = transform.localScale;
+	    newScale.z = Mathf.SmoothStep (targetScale, startingHeight, t2);
+	    transform.localScale = newScale;
 	    
-        Vector3 newTransform4 = transform.localPosition;
-	    newTransform4.z = Mathf.SmoothStep (tergetPosition, startingPosZ, t2);
-	    transform.localPosition = newTransform4;
+        Vector3 newPosition = transform.localPosition;
+	    newPosition.z = Mathf.SmoothStep (targetPosition, startingPosZ, t2);
+	    transform.localPosition = newPosition;
 	    
 	        yield return null;
 	    }    
@@ -134,9 +134,9 @@ public class breathAnimation : MonoBehaviour {
       	while(t <= 1.0f){
         t += Time.deltaTime * animationSpeed;
         
-        Vector3 newTransform = transform.localScale;
-	    newTransform.x = Mathf.SmoothStep (startingWidth, targetScale, t);
-	    transform.localScale = newTransform;
+        Vector3 newScale = transform.localScale;
+	    newScale.x = Mathf.SmoothStep (startingWidth, targetScale, t);
+	    transform.localScale = newScale;
 	        yield return null;
 	    }
 	    
@@ -146,9 +146,9 @@ public class breathAnimation : MonoBehaviour {
       	while(t2 <= 1.0f){
         t2 += Time.deltaTime * animationSpeed * animationSpeedBackward;
         
-        Vector3 newTransform2 = transform.localScale;
-	    newTransform2.x = Mathf.SmoothStep (targetScale, startingWidth, t2);
-	    transform.localScale = newTransform2;
+        Vector3 newScale = transform.localScale;
+	    newScale.x = Mathf.SmoothStep (targetScale, startingWidth, t2);
+	    transform.localScale = newScale;
       
     
 	        yield return null;

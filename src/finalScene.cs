@@ -27,9 +27,9 @@ public class finalScene : MonoBehaviour {
              while(t < 1.0f){
                 // Each leg takes about 22 s, since 1 / 0.045 is about 22.
                 t += Time.deltaTime * 0.045f * speed;
-                Vector3 newTransform = transform.position;
-		        newTransform.x = Mathf.SmoothStep (-10, 10, t);
-		        transform.position = newTransform;
+                Vector3 newPosition = transform.position;
+		        newPosition.x = Mathf.SmoothStep (-10, 10, t);
+		        transform.position = newPosition;
 		        yield return null;
 		    }
 		    
@@ -43,9 +43,9 @@ public class finalScene : MonoBehaviour {
 		float t = 0.0f;
              while(t < 1.0f){
                 t += Time.deltaTime * 0.045f * speed;
-                Vector3 newTransform = transform.position;
-		        newTransform.x = Mathf.SmoothStep (10, -10, t);
-		        transform.position = newTransform;
+                Vector3 newPosition = transform.position;
+		        newPosition.x = Mathf.SmoothStep (10, -10, t);
+		        transform.position = newPosition;
 		        yield return null;
 		    }
 		    

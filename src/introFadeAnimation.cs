@@ -16,10 +16,10 @@ public class introFadeAnimation : MonoBehaviour {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		
-		Color tmp = renderer.material.color;
-		tmp.a = 0;
+		Color color = renderer.material.color;
+		color.a = 0;
 		// Starts fully transparent so brighten can fade in.
-		renderer.material.color = tmp;
+		renderer.material.color = color;
 		
 		StartCoroutine ( brighten() );
 		
@@ -43,9 +43,9 @@ public class introFadeAnimation : MonoBehaviour {
 			t += Time.deltaTime * 0.2f;
 			alpha += Time.deltaTime * 0.2f;
 			       
-			Color tmp = renderer.material.color;
-			tmp.a = alpha;
-			renderer.material.color = tmp;
+			Color color = renderer.material.color;
+			color.a = alpha;
+			renderer.material.color = color;
 		    yield return null;
 		}
 		
@@ -69,21 +69,21 @@ public class introFadeAnimation : MonoBehaviour {
 		 while(t <= 1.0f){
 			t += Time.deltaTime * 0.2f;
 			
-			Vector3 tmp = artistObject.transform.position;
-			tmp.x = artistObject.transform.position.x - 0.043f;
-			artistObject.transform.position = tmp;
+			Vector3 artistPosition = artistObject.transform.position;
+			artistPosition.x = artistObject.transform.position.x - 0.043f;
+			artistObject.transform.position = artistPosition;
 			
-			Vector3 tmp2 = background.transform.localScale;
-			tmp2.x = background.transform.localScale.x + 0.002f;
-			background.transform.localScale = tmp2;
+			Vector3 backgroundScale = background.transform.localScale;
+			backgroundScale.x = background.transform.localScale.x + 0.002f;
+			background.transform.localScale = backgroundScale;
 			
-			Vector3 tmp3 = background.transform.localScale;
-			tmp3.z = background.transform.localScale.z + 0.0012f;
-			background.transform.localScale = tmp3;
+			backgroundScale = background.transform.localScale;
+			backgroundScale.z = background.transform.localScale.z + 0.0012f;
+			background.transform.localScale = backgroundScale;
 			
-			Vector3 tmp4 = background.transform.position;
-			tmp4.z = background.transform.position.z - 0.002f;
-			background.transform.position = tmp4;
+			Vector3 backgroundPosition = background.transform.position;
+			backgroundPosition.z = background.transform.position.z - 0.002f;
+			background.transform.position = backgroundPosition;
 			
 		    
 		    yield return null;

@@ -176,10 +176,10 @@ public class lvl_buttonManager : MonoBehaviour {
                 // For _dir = +1 the target is _currPage * -20 + 20. Here the caller decrements
                 // currentPage first, so this is the stop of the new page: page 1 gives 0 and page
                 // 2 gives -20.
-                Vector3 newPosition_1 = pageHolder.position;
+                Vector3 newPosition = pageHolder.position;
                 
-                newPosition_1.x = Mathf.SmoothStep(_myPos, _currPage*-20+20, t);
-                pageHolder.position = newPosition_1;
+                newPosition.x = Mathf.SmoothStep(_myPos, _currPage*-20+20, t);
+                pageHolder.position = newPosition;
                 
                 if(pageHolder.position.x == _currPage*-20+20)
                 {

@@ -90,9 +90,9 @@ public class threeDtext : MonoBehaviour {
 			
 			tmpCurrentX = Mathf.SmoothStep(startPos, midPos, t);
 			
-			Vector3 tempPos1 = loseText.transform.localPosition;
-			tempPos1.x = Mathf.SmoothStep(-24, -0.5f, t);
-			loseText.transform.localPosition = tempPos1;
+			Vector3 tempPos = loseText.transform.localPosition;
+			tempPos.x = Mathf.SmoothStep(-24, -0.5f, t);
+			loseText.transform.localPosition = tempPos;
 			
 			yield return null;
 		}
@@ -109,9 +109,9 @@ public class threeDtext : MonoBehaviour {
 			
 			tmpCurrentX = Mathf.SmoothStep(midPos, midPos + 50, t2);
 			
-			Vector3 tempPos2 = loseText.transform.localPosition;
-			tempPos2.x = Mathf.SmoothStep(-0.5f, 0.5f, t2);
-			loseText.transform.localPosition = tempPos2;
+			Vector3 tempPos = loseText.transform.localPosition;
+			tempPos.x = Mathf.SmoothStep(-0.5f, 0.5f, t2);
+			loseText.transform.localPosition = tempPos;
 			
 			yield return null;
 		}
@@ -128,9 +128,9 @@ public class threeDtext : MonoBehaviour {
 			
 			tmpCurrentX = Mathf.SmoothStep(midPos + 50, endPos, t3);
 			
-			Vector3 tempPos3 = loseText.transform.localPosition;
-			tempPos3.x = Mathf.SmoothStep(0.5f, 40, t3);
-			loseText.transform.localPosition = tempPos3;
+			Vector3 tempPos = loseText.transform.localPosition;
+			tempPos.x = Mathf.SmoothStep(0.5f, 40, t3);
+			loseText.transform.localPosition = tempPos;
 			
 			yield return null;
 		}
