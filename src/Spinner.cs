@@ -6,7 +6,7 @@ public class Spinner : MonoBehaviour {
 	public GameObject target; // il centro di rotazione
 	private float speed = 1000; // la velocità di rotazione
 	
-	private float tmpDist;
+	private float distanceToTarget;
 	private float distTollerance = 0.5f;
 	
 	private Vector3 moveDirection = new Vector3();
@@ -27,15 +27,15 @@ public class Spinner : MonoBehaviour {
     // Orbits at speed degrees per second, about 2.8 turns per second at 1000.
     transform.RotateAround(target.transform.position, Vector3.down, Time.deltaTime * speed * -1);
     
-    tmpDist = Vector3.Distance(transform.position, target.transform.position);
+    distanceToTarget = Vector3.Distance(transform.position, target.transform.position);
     
     // Keeps the distance within distTollerance of bombScript._radius by stepping 20 units per
     // second in or out.
-    if (tmpDist > bombScript._radius + distTollerance ) {
+    if (distanceToTarget > bombScript._radius + distTollerance ) {
     transform.Translate(Vector3.forward * Time.deltaTime * 20);
     }    
     
-	if (tmpDist < bombScript._radius - distTollerance ) {
+	if (distanceToTarget < bombScript._radius - distTollerance ) {
     transform.Translate(Vector3.forward * Time.deltaTime * -20);
     }    
     

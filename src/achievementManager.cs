@@ -8,7 +8,7 @@ public class achievementManager : MonoBehaviour {
 	public Material[] achievementObject_locked;
 	
 	private string achievementKey = "ar&Sce";
-	private int _tmp;
+	private int _storedState;
 	
 	/// <summary>
 	/// Slots 0 to 10 pair by index with achievementObjects and both material arrays, so each of
@@ -75,9 +75,9 @@ public class achievementManager : MonoBehaviour {
 	public virtual void getState () {
 		
 		for (int i = 0; i < achievementObjects.Length; i++) {
-			_tmp = PlayerPrefs.GetInt (achievementKey + i);
+			_storedState = PlayerPrefs.GetInt (achievementKey + i);
 			
-			if (_tmp == 1) achievementObjects[i].renderer.material = achievementObject_normal[i];
+			if (_storedState == 1) achievementObjects[i].renderer.material = achievementObject_normal[i];
 			else achievementObjects[i].renderer.material = achievementObject_locked[i];
 		}
 		

@@ -20,7 +20,7 @@ public class threeDtext : MonoBehaviour {
 	
 	[System.NonSerialized]
 	public static bool canAnimateLoseScreen;
-	private float tmpCurrentX;
+	private float currentX;
 	
 	//Text selection index
 	private int textIndex;
@@ -40,7 +40,7 @@ public class threeDtext : MonoBehaviour {
 		
 		// Centre for a box 500 wide; on a 1024-wide screen that is 512 - 250 = 262.
 		midPos = Screen.width / 2 - width / 2;
-		tmpCurrentX = startPos;
+		currentX = startPos;
 		
 		//Setting the starting position before tween animation
 		Vector3 tempPos = loseText.transform.localPosition;
@@ -88,7 +88,7 @@ public class threeDtext : MonoBehaviour {
 		{
 			t += Time.deltaTime * 0.75f;
 			
-			tmpCurrentX = Mathf.SmoothStep(startPos, midPos, t);
+			currentX = Mathf.SmoothStep(startPos, midPos, t);
 			
 			Vector3 tempPos = loseText.transform.localPosition;
 			tempPos.x = Mathf.SmoothStep(-24, -0.5f, t);
@@ -99,7 +99,7 @@ public class threeDtext : MonoBehaviour {
 		/***************************/
 		
 		//Call the scale effect after text stops late
-		if(Mathf.Abs(tmpCurrentX - midPos) < 1)
+		if(Mathf.Abs(currentX - midPos) < 1)
 		{
 		//Second stage (scale effect)
 		float t2 = 0;
@@ -107,7 +107,7 @@ public class threeDtext : MonoBehaviour {
 		{
 			t2 += Time.deltaTime * 0.5f;
 			
-			tmpCurrentX = Mathf.SmoothStep(midPos, midPos + 50, t2);
+			currentX = Mathf.SmoothStep(midPos, midPos + 50, t2);
 			
 			Vector3 tempPos = loseText.transform.localPosition;
 			tempPos.x = Mathf.SmoothStep(-0.5f, 0.5f, t2);
@@ -119,14 +119,14 @@ public class threeDtext : MonoBehaviour {
 		/***************************/
 		
 		//Last stage (fakeout)
-		if(tmpCurrentX == midPos + 50)
+		if(currentX == midPos + 50)
 		{
 		float t3 = 0;
 		while(t3 <= 1.0f)
 		{
 			t3 += Time.deltaTime;
 			
-			tmpCurrentX = Mathf.SmoothStep(midPos + 50, endPos, t3);
+			currentX = Mathf.SmoothStep(midPos + 50, endPos, t3);
 			
 			Vector3 tempPos = loseText.transform.localPosition;
 			tempPos.x = Mathf.SmoothStep(0.5f, 40, t3);
@@ -137,7 +137,7 @@ public class threeDtext : MonoBehaviour {
 		}
 		
 		/***************************/
-		if(tmpCurrentX == endPos)
+		if(currentX == endPos)
 		{
 			backTrail.active = false;
 			loseText.active = false;

@@ -12,21 +12,21 @@ public class totalBeatedLevelsCounter : MonoBehaviour {
 	/// </summary>
 	public static int countBeatedLevels () {
 		
-		int _tmpCount = 0;
-		string _tmpName = "";
+		int _beatenCount = 0;
+		string _levelNumber = "";
 		
 		for (int i = 1; i < 61; i++) {
 			
 			// Pads to two digits, so level 7 is checked as "level_07_medal".
-			if ( i < 10 ) _tmpName = "0" + i;
-			else _tmpName = "" + i;
+			if ( i < 10 ) _levelNumber = "0" + i;
+			else _levelNumber = "" + i;
 		     
-			if ( PlayerPrefs.HasKey ("level_" + _tmpName + "_medal") )    
-			_tmpCount ++;
+			if ( PlayerPrefs.HasKey ("level_" + _levelNumber + "_medal") )    
+			_beatenCount ++;
 				
 		}
 		
-		return _tmpCount;
+		return _beatenCount;
 		
 	}
 	
